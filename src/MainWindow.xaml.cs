@@ -21,9 +21,9 @@ namespace passgen_cs
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             outputBox.Text = "";
-            // Non-numeric or empty input throws FormatException here.
-            int count = int.Parse(numPasses.Text);
-            int length = int.Parse(passLen.Text);
+            // Non-numeric, empty or out-of-range input leaves the box empty.
+            if (!int.TryParse(numPasses.Text, out int count) || !int.TryParse(passLen.Text, out int length))
+                return;
             for (int i=0; i<count; i++)
             {
                 var word = "";
